@@ -27,6 +27,24 @@ public partial class SingletonTemplate<T>  : MonoBehaviour where T : Object
             return m_Instance;
         }
     }
+    /// <summary>
+    /// The first instance becomes Instance and, unless m_IsNeedDestroy is set, is kept across scene
+    /// loads; a later duplicate destroys its own object.
+    /// </summary>
+    protected void Awake()
+    {
+        m_IsNeedDestroyRef = m_IsNeedDestroy;
+        if (m_Instance != null && m_Instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        m_Instance = this as T;
+        if (m_IsNeedDestroy == false)
+        {
+            DontDestroyOnLoad(gameObject);
+        }
+    }
     private void OnDestroy()
     {
         // Clears the cache only when the instance itself is destroyed, so a duplicate being
