@@ -125,13 +125,12 @@ public static class Scenes
     {
         for (int i = 0; i < fieldsAndValues.Length; i += 2)
         {
-            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var type = target.GetType();
-            while (type.GetField((string)fieldsAndValues[i], flags) == null)
+            FieldInfo field = null;
+            for (var type = target.GetType(); field == null; type = type.BaseType)
             {
-                type = type.BaseType;
+                field = type.GetField((string)fieldsAndValues[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
-            type.GetField((string)fieldsAndValues[i], flags).SetValue(target, fieldsAndValues[i + 1]);
+            field.SetValue(target, fieldsAndValues[i + 1]);
         }
     }
 }
