@@ -73,8 +73,7 @@ public static class Scenes
         var prefabs = m_ShapeNames.Select(n => new GameObject(n)).ToArray();
         Engine.Objects.RemoveAll(prefabs.Contains);
         var idleBoxes = m_ShapeNames.Select((n, i) => Make("Idle" + n, new Vector3(2f * i - 4f, 4f, 0f))).ToArray();
-        // The marker starts under the idle box of the first shape.
-        Set(manager, "m_Stacks", prefabs, "m_IdleBox", idleBoxes, "m_LightCurrentBox", Make("Marker", new Vector3(-4f, 3.5f, 0f)),
+        Set(manager, "m_Stacks", prefabs, "m_IdleBox", idleBoxes, "m_LightCurrentBox", Make("Marker"),
             "m_ListInitStacks", new[] { 1, 2, 3, 4, 5 }, "CountBoxSmall", 1, "CountBoxBig", 1, "CountBoxHeight", 1,
             "CountBoxTron", 1, "CountBoxTamGiac", 1);
         if (level == 1)

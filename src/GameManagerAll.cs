@@ -30,8 +30,8 @@ public class GameManagerAll : MonoBehaviour
 
     private bool isClick;
     
-    // Start is called before the first frame update
-    void Start()
+    // Awake, not Start: each level defines its own Start, and Unity calls only the most derived one.
+    void Awake()
     {
         // -1 makes the marker point at entry 0, the first shape to be dropped.
         GetCountFuture(-1);

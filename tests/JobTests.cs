@@ -11,7 +11,9 @@ public class JobTests : GameTest
     [Fact]
     public void TapDropsTheNextShapeAndScoresIt()
     {
-        Start("Level2", "tap 1 2", "wait 1");
+        Start("Level2", "wait 1");
+        Assert.Equal("(-4, 3.5, 0)", Position("Marker"));
+        Run("tap 1 2", "wait 1");
         Assert.Equal("(1, 2, 0)", Position("Small(Clone)"));
         Assert.Equal("0", Text("CountSmall"));
         Assert.Equal("1", Text("ScoreView"));
