@@ -67,8 +67,7 @@ public static class Scenes
         Set(new GameObject("IntroManager").AddComponent<IntroManager>(),
             "m_IsNeedDestroy", true, "m_Number", number, "m_SpriteNumber", sprites);
 
-        string managerName = level == 9 ? "GamenManagerLv9" : "GameManagerLv" + level;
-        var manager = new GameObject("GameManager").AddComponent(typeof(GameManagerAll).Assembly.GetType(managerName));
+        var manager = new GameObject("GameManager").AddComponent(typeof(GameManagerAll).Assembly.GetType("GameManagerLv" + level));
         // Prefabs are assets, not part of the scene.
         var prefabs = m_ShapeNames.Select(n => new GameObject(n)).ToArray();
         Engine.Objects.RemoveAll(prefabs.Contains);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Level 9 has no obstacles and only sets up the counters, the score and the round state.
 /// </summary>
-public class GamenManagerLv9 : GameManagerAll
+public class GameManagerLv9 : GameManagerAll
 {
     private int count;
     
