@@ -91,31 +91,31 @@ public class GameManagerAll : MonoBehaviour
                {
                    case 1:
                    
-                       GameObject go1 = Instantiate(m_Stacks[0], new Vector3(posSpawn.x, posSpawn.y,0f), Quaternion.identity) as GameObject;
+                       Instantiate(m_Stacks[0], new Vector3(posSpawn.x, posSpawn.y,0f), Quaternion.identity);
                        CountBoxSmall -= 1;
                        UIManager.Instance.ShowCountSmall(CountBoxSmall);
                        GamePlayManager.Instance.Score+= 1;
                        break;
                    case 2:
-                       GameObject go2 = Instantiate(m_Stacks[1],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity) as GameObject;
+                       Instantiate(m_Stacks[1],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity);
                        CountBoxBig -= 1;
                        UIManager.Instance.ShowCountBig(CountBoxBig);
                        GamePlayManager.Instance.Score += 2;
                        break;
                    case 3:
-                       GameObject go3 = Instantiate(m_Stacks[2],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity) as GameObject;
+                       Instantiate(m_Stacks[2],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity);
                        CountBoxHeight -= 1;
                        GamePlayManager.Instance.Score += 3;
                        UIManager.Instance.ShowCountHeight(CountBoxHeight);
                        break;
                    case 4:
-                       GameObject go4 = Instantiate(m_Stacks[3],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity) as GameObject;
+                       Instantiate(m_Stacks[3],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity);
                        CountBoxTron -= 1;
                        UIManager.Instance.ShowCountTron(CountBoxTron);
                        GamePlayManager.Instance.Score += 5;
                        break;
                    case 5:
-                       GameObject go5 = Instantiate(m_Stacks[4],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity) as GameObject;
+                       Instantiate(m_Stacks[4],new Vector3(posSpawn.x, posSpawn.y,0f) , Quaternion.identity);
                        CountBoxTamGiac -= 1;
                        UIManager.Instance.ShowCountTamGiac(CountBoxTamGiac);
                        GamePlayManager.Instance.Score += 4;
